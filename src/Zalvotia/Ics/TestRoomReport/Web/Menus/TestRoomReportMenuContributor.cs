@@ -1,0 +1,62 @@
+using System.Threading.Tasks;
+using Zalvotia.Ics.TestRoomReport.Localization;
+using Microsoft.Extensions.Localization;
+using Volo.Abp.UI.Navigation;
+
+namespace Zalvotia.Ics.TestRoomReport.Web.Menus;
+
+public class TestRoomReportMenuContributor : IMenuContributor
+{
+    /// <summary>
+    /// Only the main menu is extended; other menus pass through untouched.
+    /// </summary>
+    public async Task ConfigureMenuAsync(MenuConfigurationContext context)
+    {
+        if (context.Menu.Name == "Main")
+        {
+            await ConfigureMainMenuAsync(context);
+        }
+    }
+
+    private async Task ConfigureMainMenuAsync(MenuConfigurationContext context)
+    {
+        var l = context.GetLocalizer<TestRoomReportResource>();
+
+        // Group item holding the module pages; order 1000 places it after entries with lower
+        // order.
+        var group = new ApplicationMenuItem(TestRoomReportMenus.Prefix, l["Menu:TestRoomReport"], order: 1000);
+
+        // Each page entry is added only when the user holds the permission of the same name, so
+        // the group can end up empty.
+        if (await context.IsGrantedAsync("TestRoomReport.TestRoomReportRecord"))
+        {
+            group.AddItem(new ApplicationMenuItem("TestRoomReport.TestRoomReportRecord", l["Menu:TestRoomReportRecord"],"/TestRoomReport/Records/TestRoomReportRecord"));
+        }
+        if (await context.IsGrantedAsync("TestRoomReport.TestRoomReportType"))
+        {
+            group.AddItem(new ApplicationMenuItem("TestRoomReport.TestRoomReportType", l["Menu:TestRoomReportType"],"/TestRoomReport/Infos/TestRoomReportType"));
+        }
+        if (await context.IsGrantedAsync("TestRoomReport.TestRoomReportTestType"))
+        {
+            group.AddItem(new ApplicationMenuItem("TestRoomReport.TestRoomReportTestType", l["Menu:TestRoomReportTestType"],"/TestRoomReport/Infos/TestRoomReportTestType"));
+        }
+        if (await context.IsGrantedAsync("TestRoomReport.TestRoomReportTestBase"))
+        {
+            group.AddItem(new ApplicationMenuItem("TestRoomReport.TestRoomReportTestBase", l["Menu:TestRoomReportTestBase"],"/TestRoomReport/Infos/TestRoomReportTestBase"));
+        }
+
+        // An empty group is left out, so users with none of these permissions see no module
+        // heading.
+        if (group.Items.Count > 0)
+        {
+            context.Menu.AddItem(group);
+        }
+
+        // The record page is also listed under Administration, guarded by the same permission as
+        // its main menu entry.
+        if (await context.IsGrantedAsync("TestRoomReport.TestRoomReportRecord"))
+        {
+            context.Menu.GetAdministration().AddItem(new ApplicationMenuItem("TestRoomReport.TestRoomReportRecord", l["Menu:TestRoomReportRecord"],"/TestRoomReport/Records/TestRoomReportRecord"));
+        }
+    }
+}
