@@ -7,7 +7,7 @@ namespace Zalvotia.Ics.TestRoomReport.Web.Pages.TestRoomReport.Infos.TestRoomRep
 /// Shared by the create and edit modals of report categories; Required on the int OrderNum never
 /// fails because a missing value binds as 0.
 /// </summary>
-public class CreateEditTestRoomReportTypeViewModel
+public partial class CreateEditTestRoomReportTypeViewModel
 {
     [Required]
     [Display(Name = "TestRoomReportTypeName")]
