@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Zalvotia.Ics.TestRoomReport.Web;
 
@@ -14,6 +15,7 @@ var app = builder.Build();
 app.UseStaticFiles();
 app.UseRouting();
 app.MapRazorPages();
+app.MapGet("/", () => Results.Redirect("/TestRoomReport/Records/TestRoomReportRecord"));
 app.MapControllers();
 await application.InitializeAsync(app.Services);
 await app.RunAsync();

@@ -30,7 +30,9 @@ public class ExtraPropertiesModelBinder : IModelBinder
 {
     public Task BindModelAsync(ModelBindingContext bindingContext)
     {
-        var properties = new ExtraPropertyDictionary();
+        // Into the dictionary the model already holds, so that properties set through its
+        // accessors stay.
+        var properties = bindingContext.Model as ExtraPropertyDictionary ?? new ExtraPropertyDictionary();
         var request = bindingContext.HttpContext.Request;
         if (request.HasFormContentType)
         {

@@ -46,7 +46,7 @@ public class TestRoomReportRecordAppService : ITestRoomReportRecordAppService, I
 
     public async Task<TestRoomReportRecordDto> GetAsync(Guid id)
     {
-        var record = await _dbContext.TestRoomReportRecords
+        var record = await _dbContext.TestRoomReportRecords.AsNoTracking()
             .Include(r => r.ReportType)
             .Include(r => r.Details.OrderBy(d => d.OrderNum))
             .SingleAsync(r => r.Id == id);

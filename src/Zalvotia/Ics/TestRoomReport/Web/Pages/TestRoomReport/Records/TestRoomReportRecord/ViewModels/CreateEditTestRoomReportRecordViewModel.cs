@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
+using Volo.Abp.Data;
 using Volo.Abp.ObjectExtending;
 
 namespace Zalvotia.Ics.TestRoomReport.Web.Pages.TestRoomReport.Records.TestRoomReportRecord.ViewModels
@@ -82,6 +83,48 @@ namespace Zalvotia.Ics.TestRoomReport.Web.Pages.TestRoomReport.Records.TestRoomR
         /// Null unless the caller fills it; only the create modal starts it as an empty list.
         /// </summary>
         public List<CreateEditTestRoomReportDetailViewModel> Details { get; set; }
+
+        // Fields of the report forms (JXLJCLBG, SNBG) that the record does not hold: kept in its
+        // ExtraProperties under the same name, as JXLJCLBGPropKey and SNBGPropKey list them.
+        public string ReportSignatureDate { get => this.GetProperty<string>(nameof(ReportSignatureDate)); set => this.SetProperty(nameof(ReportSignatureDate), value); }
+        public string XRCXZJT { get => this.GetProperty<string>(nameof(XRCXZJT)); set => this.SetProperty(nameof(XRCXZJT), value); }
+        public string CustomerContact { get => this.GetProperty<string>(nameof(CustomerContact)); set => this.SetProperty(nameof(CustomerContact), value); }
+        public string ROC { get => this.GetProperty<string>(nameof(ROC)); set => this.SetProperty(nameof(ROC), value); }
+        public string ROC2 { get => this.GetProperty<string>(nameof(ROC2)); set => this.SetProperty(nameof(ROC2), value); }
+        public string ROC3 { get => this.GetProperty<string>(nameof(ROC3)); set => this.SetProperty(nameof(ROC3), value); }
+        public string ROCZ { get => this.GetProperty<string>(nameof(ROCZ)); set => this.SetProperty(nameof(ROCZ), value); }
+        public string ROCMAX { get => this.GetProperty<string>(nameof(ROCMAX)); set => this.SetProperty(nameof(ROCMAX), value); }
+        public string ROCMIN { get => this.GetProperty<string>(nameof(ROCMIN)); set => this.SetProperty(nameof(ROCMIN), value); }
+        public string 标准溶液1 { get => this.GetProperty<string>(nameof(标准溶液1)); set => this.SetProperty(nameof(标准溶液1), value); }
+        public string 标准溶液2 { get => this.GetProperty<string>(nameof(标准溶液2)); set => this.SetProperty(nameof(标准溶液2), value); }
+        public string 标准溶液3 { get => this.GetProperty<string>(nameof(标准溶液3)); set => this.SetProperty(nameof(标准溶液3), value); }
+        public string 标准溶液4 { get => this.GetProperty<string>(nameof(标准溶液4)); set => this.SetProperty(nameof(标准溶液4), value); }
+        public string 标准溶液5 { get => this.GetProperty<string>(nameof(标准溶液5)); set => this.SetProperty(nameof(标准溶液5), value); }
+        public string 标准值PPM1 { get => this.GetProperty<string>(nameof(标准值PPM1)); set => this.SetProperty(nameof(标准值PPM1), value); }
+        public string 标准值PPM2 { get => this.GetProperty<string>(nameof(标准值PPM2)); set => this.SetProperty(nameof(标准值PPM2), value); }
+        public string 标准值PPM3 { get => this.GetProperty<string>(nameof(标准值PPM3)); set => this.SetProperty(nameof(标准值PPM3), value); }
+        public string 标准值PPM4 { get => this.GetProperty<string>(nameof(标准值PPM4)); set => this.SetProperty(nameof(标准值PPM4), value); }
+        public string 标准值PPM5 { get => this.GetProperty<string>(nameof(标准值PPM5)); set => this.SetProperty(nameof(标准值PPM5), value); }
+        public string 标准值1 { get => this.GetProperty<string>(nameof(标准值1)); set => this.SetProperty(nameof(标准值1), value); }
+        public string 标准值2 { get => this.GetProperty<string>(nameof(标准值2)); set => this.SetProperty(nameof(标准值2), value); }
+        public string 标准值3 { get => this.GetProperty<string>(nameof(标准值3)); set => this.SetProperty(nameof(标准值3), value); }
+        public string 标准值4 { get => this.GetProperty<string>(nameof(标准值4)); set => this.SetProperty(nameof(标准值4), value); }
+        public string 标准值5 { get => this.GetProperty<string>(nameof(标准值5)); set => this.SetProperty(nameof(标准值5), value); }
+        public string 标准溶液11 { get => this.GetProperty<string>(nameof(标准溶液11)); set => this.SetProperty(nameof(标准溶液11), value); }
+        public string 标准溶液12 { get => this.GetProperty<string>(nameof(标准溶液12)); set => this.SetProperty(nameof(标准溶液12), value); }
+        public string 标准溶液13 { get => this.GetProperty<string>(nameof(标准溶液13)); set => this.SetProperty(nameof(标准溶液13), value); }
+        public string 标准溶液14 { get => this.GetProperty<string>(nameof(标准溶液14)); set => this.SetProperty(nameof(标准溶液14), value); }
+        public string 标准溶液15 { get => this.GetProperty<string>(nameof(标准溶液15)); set => this.SetProperty(nameof(标准溶液15), value); }
+        public string 标准值PPM11 { get => this.GetProperty<string>(nameof(标准值PPM11)); set => this.SetProperty(nameof(标准值PPM11), value); }
+        public string 标准值PPM12 { get => this.GetProperty<string>(nameof(标准值PPM12)); set => this.SetProperty(nameof(标准值PPM12), value); }
+        public string 标准值PPM13 { get => this.GetProperty<string>(nameof(标准值PPM13)); set => this.SetProperty(nameof(标准值PPM13), value); }
+        public string 标准值PPM14 { get => this.GetProperty<string>(nameof(标准值PPM14)); set => this.SetProperty(nameof(标准值PPM14), value); }
+        public string 标准值PPM15 { get => this.GetProperty<string>(nameof(标准值PPM15)); set => this.SetProperty(nameof(标准值PPM15), value); }
+        public string 标准值1UL { get => this.GetProperty<string>(nameof(标准值1UL)); set => this.SetProperty(nameof(标准值1UL), value); }
+        public string 标准值2UL { get => this.GetProperty<string>(nameof(标准值2UL)); set => this.SetProperty(nameof(标准值2UL), value); }
+        public string 标准值3UL { get => this.GetProperty<string>(nameof(标准值3UL)); set => this.SetProperty(nameof(标准值3UL), value); }
+        public string 标准值4UL { get => this.GetProperty<string>(nameof(标准值4UL)); set => this.SetProperty(nameof(标准值4UL), value); }
+        public string 标准值5UL { get => this.GetProperty<string>(nameof(标准值5UL)); set => this.SetProperty(nameof(标准值5UL), value); }
     }
 
     /// <summary>
