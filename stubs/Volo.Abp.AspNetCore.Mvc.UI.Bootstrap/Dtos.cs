@@ -12,10 +12,6 @@ public class ListResultDto<T>
 {
     public IReadOnlyList<T> Items { get; set; }
 
-    public ListResultDto()
-    {
-    }
-
     public ListResultDto(IReadOnlyList<T> items)
     {
         Items = items;
@@ -25,10 +21,6 @@ public class ListResultDto<T>
 public class PagedResultDto<T> : ListResultDto<T>
 {
     public long TotalCount { get; set; }
-
-    public PagedResultDto()
-    {
-    }
 
     public PagedResultDto(long totalCount, IReadOnlyList<T> items) : base(items)
     {

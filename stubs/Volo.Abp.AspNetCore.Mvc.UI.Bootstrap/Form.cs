@@ -10,31 +10,22 @@ namespace Volo.Abp.AspNetCore.Mvc.UI.Bootstrap.TagHelpers.Form
 {
     public enum AbpFormControlSize
     {
-        Default,
-        Small,
-        Medium,
-        Large
+        Small
     }
 
     [AttributeUsage(AttributeTargets.Property)]
     public class SelectItemsAttribute : Attribute
     {
-        public string ItemsListPropertyName { get; }
-
         public SelectItemsAttribute(string itemsListPropertyName)
         {
-            ItemsListPropertyName = itemsListPropertyName;
         }
     }
 
     [AttributeUsage(AttributeTargets.Property)]
     public class FormControlSizeAttribute : Attribute
     {
-        public AbpFormControlSize Size { get; }
-
         public FormControlSizeAttribute(AbpFormControlSize size)
         {
-            Size = size;
         }
     }
 
@@ -47,11 +38,8 @@ namespace Volo.Abp.AspNetCore.Mvc.UI.Bootstrap.TagHelpers.Form
     [AttributeUsage(AttributeTargets.Property)]
     public class ReadOnlyInputAttribute : Attribute
     {
-        public bool IsReadOnly { get; }
-
-        public ReadOnlyInputAttribute(bool isReadOnly = true)
+        public ReadOnlyInputAttribute(bool isReadOnly)
         {
-            IsReadOnly = isReadOnly;
         }
     }
 }
@@ -78,7 +66,7 @@ namespace Volo.Abp.AspNetCore.Mvc.UI.Bootstrap.TagHelpers.Form.DatePicker
             var label = new TagBuilder("label");
             label.Attributes["for"] = id;
             label.AddCssClass("form-label");
-            label.InnerHtml.Append(Label ?? AspFor.Metadata.GetDisplayName());
+            label.InnerHtml.Append(Label);
 
             var input = new TagBuilder("input") { TagRenderMode = TagRenderMode.SelfClosing };
             input.Attributes["type"] = "date";

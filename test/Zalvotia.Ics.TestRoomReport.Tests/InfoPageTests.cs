@@ -77,8 +77,8 @@ public class InfoPageTests : IDisposable
         Assert.Contains($"<form id=\"{page}FilterForm\"", html);
         Assert.Contains($"name=\"{filterField}\"", html);
         Assert.Contains($"<table id=\"{page}Table\"", html);
-        Assert.Contains($"<script src=\"/Pages/TestRoomReport/Infos/{page}/index.js\"></script>", html);
-        Assert.Equal(HttpStatusCode.OK, (await _client.GetAsync($"/Pages/TestRoomReport/Infos/{page}/index.js")).StatusCode);
+        Assert.Contains("<script src=\"/Pages/TestRoomReport/Infos/index.js\"></script>", html);
+        Assert.Equal(HttpStatusCode.OK, (await _client.GetAsync("/Pages/TestRoomReport/Infos/index.js")).StatusCode);
 
         var modal = await _client.GetStringAsync(Pages + page + "/CreateModal");
         Assert.DoesNotContain("<html", modal);

@@ -1,12 +1,14 @@
-// Report type list: rows from the JSON list with the filter form's values; New and Edit open the
-// modals, whose saving reloads the list.
+// Info lists (report types, test types, test bases): rows from the JSON list that the table names
+// (data-list, data-columns) with the filter form's values; New and Edit open the page's modals,
+// whose saving reloads the list. The table's id is the page's name plus "Table".
 (function () {
-    var page = '/TestRoomReport/Infos/TestRoomReportType/';
-    var columns = ['name', 'code', 'orderNum', 'remark'];
+    var table = document.querySelector('table[data-list]');
+    var name = table.id.replace(/Table$/, '');
+    var page = '/TestRoomReport/Infos/' + name + '/';
+    var columns = table.dataset.columns.split(',');
     var createModal = new abp.ModalManager(page + 'CreateModal');
     var editModal = new abp.ModalManager(page + 'EditModal');
-    var filter = document.getElementById('TestRoomReportTypeFilterForm');
-    var table = document.getElementById('TestRoomReportTypeTable');
+    var filter = document.getElementById(name + 'FilterForm');
 
     function row(item) {
         var tr = document.createElement('tr');
@@ -29,13 +31,13 @@
         new FormData(filter).forEach(function (value, name) {
             if (value) query.append(name.split('.').pop(), value);
         });
-        var list = await (await fetch('/api/test-room-report/report-types?' + query)).json();
+        var list = await (await fetch(table.dataset.list + '?' + query)).json();
         table.tBodies[0].replaceChildren(...list.items.map(row));
     }
 
     createModal.onResult(refresh);
     editModal.onResult(refresh);
-    document.getElementById('NewTestRoomReportTypeButton').addEventListener('click', function () { createModal.open(); });
+    document.getElementById('New' + name + 'Button').addEventListener('click', function () { createModal.open(); });
     filter.addEventListener('submit', function (event) {
         event.preventDefault();
         refresh();
