@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.Json;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -195,7 +196,7 @@ public class RecordPageTests : IDisposable
     }
 
     [Fact]
-    public async Task Edit_report_updates_lines_found_by_sample_no_creates_renamed_ones_and_numbers_them_in_posted_order()
+    public async Task Edit_report_updates_lines_found_by_id_creates_added_ones_and_numbers_them_in_posted_order()
     {
         await SeedAsync();
         var id = await StoreAsync(_steel, "S-1", "Rebar", "A", "B");
@@ -204,16 +205,20 @@ public class RecordPageTests : IDisposable
         Assert.Contains("name=\"DetailModel[0].SampleNo\" value=\"A\"", modal);
         Assert.Contains($"name=\"DetailModel[1].RecordId\" value=\"{id}\"", modal);
         Assert.Contains("id=\"AddDetailLine\"", modal);
+        var lineIds = Regex.Matches(modal, "name=\"DetailModel\\[\\d\\].Id\" value=\"([^\"]+)\"").Select(m => m.Groups[1].Value).ToArray();
+        Assert.Equal(2, lineIds.Length);
 
+        // B stays, a line is added, and A is moved last and renamed to B as well.
         var saved = await _client.PostFormAsync($"{Pages}EditReportModal?id={id}", Header(_steel, "S-1b", ("Id", id.ToString()),
-            ("DetailModel[0].SampleNo", "B"), ("DetailModel[0].RecordId", id.ToString()),
-            ("DetailModel[1].SampleNo", "C"), ("DetailModel[1].RecordId", id.ToString()),
-            ("DetailModel[2].SampleNo", "A"), ("DetailModel[2].RecordId", id.ToString())));
+            ("DetailModel[0].SampleNo", "B"), ("DetailModel[0].RecordId", id.ToString()), ("DetailModel[0].Id", lineIds[1]),
+            ("DetailModel[1].SampleNo", "C"), ("DetailModel[1].RecordId", id.ToString()), ("DetailModel[1].Id", ""),
+            ("DetailModel[2].SampleNo", "B"), ("DetailModel[2].RecordId", id.ToString()), ("DetailModel[2].Id", lineIds[0])));
         Assert.Equal(HttpStatusCode.NoContent, saved.StatusCode);
 
         var record = await GetJsonAsync($"{Api}/{id}");
         Assert.Equal("S-1b", record.GetProperty("reportNumber").GetString());
-        Assert.Equal(new[] { "0:B", "1:C", "2:A" }, Lines(record));
+        Assert.Equal(new[] { "0:B", "1:C", "2:B" }, Lines(record));
+        Assert.Equal(lineIds[0], record.GetProperty("details")[2].GetProperty("id").GetString());
     }
 
     [Fact]

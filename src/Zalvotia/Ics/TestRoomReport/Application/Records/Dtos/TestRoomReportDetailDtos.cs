@@ -17,6 +17,11 @@ public class TestRoomReportDetailDto : ExtensibleObject
 
 public class CreateUpdateTestRoomReportDetailDto : ExtensibleObject
 {
+    /// <summary>
+    /// The stored line's Id when the line is posted back for update; empty for a new line.
+    /// </summary>
+    public Guid? Id { get; set; }
+
     public Guid RecordId { get; set; }
 
     public int OrderNum { get; set; }

@@ -63,7 +63,7 @@ namespace Zalvotia.Ics.TestRoomReport.Web.Pages.TestRoomReport.Records.TestRoomR
             //修改检测明细
             var details = (await _detailService.GetListAsync(new TestRoomReportDetailGetListInput()
             {
-                MaxResultCount = 100,
+                MaxResultCount = int.MaxValue,
                 RecordId = Id
             })).Items.ToList();
 
@@ -73,10 +73,9 @@ namespace Zalvotia.Ics.TestRoomReport.Web.Pages.TestRoomReport.Records.TestRoomR
             foreach (var item in DetailModel)
             {
                 item.OrderNum = orderNum++;
-                // Lines are matched by SampleNo, not by Id; with duplicate sample numbers every
-                // posted line updates the first stored match, and a renamed sample is created as a
-                // new line.
-                var edit = details.FirstOrDefault(i => i.SampleNo == item.SampleNo);
+                // Lines are matched by the Id they were loaded with; a line added on the form has none
+                // and is created.
+                var edit = details.FirstOrDefault(i => i.Id == item.Id);
                 if (edit != null)
                 {
                     await _detailService.UpdateAsync(edit.Id, item);
