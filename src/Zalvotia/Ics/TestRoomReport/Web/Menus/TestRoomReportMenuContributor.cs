@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Zalvotia.Ics.TestRoomReport.Localization;
+using Zalvotia.Ics.TestRoomReport.Permissions;
 using Microsoft.Extensions.Localization;
 using Volo.Abp.UI.Navigation;
 
@@ -28,21 +29,21 @@ public class TestRoomReportMenuContributor : IMenuContributor
 
         // Each page entry is added only when the user holds the permission of the same name, so
         // the group can end up empty.
-        if (await context.IsGrantedAsync("TestRoomReport.TestRoomReportRecord"))
+        if (await context.IsGrantedAsync(TestRoomReportPermissions.TestRoomReportRecord))
         {
-            group.AddItem(new ApplicationMenuItem("TestRoomReport.TestRoomReportRecord", l["Menu:TestRoomReportRecord"],"/TestRoomReport/Records/TestRoomReportRecord"));
+            group.AddItem(new ApplicationMenuItem(TestRoomReportMenus.TestRoomReportRecord, l["Menu:TestRoomReportRecord"],"/TestRoomReport/Records/TestRoomReportRecord"));
         }
-        if (await context.IsGrantedAsync("TestRoomReport.TestRoomReportType"))
+        if (await context.IsGrantedAsync(TestRoomReportPermissions.TestRoomReportType))
         {
-            group.AddItem(new ApplicationMenuItem("TestRoomReport.TestRoomReportType", l["Menu:TestRoomReportType"],"/TestRoomReport/Infos/TestRoomReportType"));
+            group.AddItem(new ApplicationMenuItem(TestRoomReportMenus.TestRoomReportType, l["Menu:TestRoomReportType"],"/TestRoomReport/Infos/TestRoomReportType"));
         }
-        if (await context.IsGrantedAsync("TestRoomReport.TestRoomReportTestType"))
+        if (await context.IsGrantedAsync(TestRoomReportPermissions.TestRoomReportTestType))
         {
-            group.AddItem(new ApplicationMenuItem("TestRoomReport.TestRoomReportTestType", l["Menu:TestRoomReportTestType"],"/TestRoomReport/Infos/TestRoomReportTestType"));
+            group.AddItem(new ApplicationMenuItem(TestRoomReportMenus.TestRoomReportTestType, l["Menu:TestRoomReportTestType"],"/TestRoomReport/Infos/TestRoomReportTestType"));
         }
-        if (await context.IsGrantedAsync("TestRoomReport.TestRoomReportTestBase"))
+        if (await context.IsGrantedAsync(TestRoomReportPermissions.TestRoomReportTestBase))
         {
-            group.AddItem(new ApplicationMenuItem("TestRoomReport.TestRoomReportTestBase", l["Menu:TestRoomReportTestBase"],"/TestRoomReport/Infos/TestRoomReportTestBase"));
+            group.AddItem(new ApplicationMenuItem(TestRoomReportMenus.TestRoomReportTestBase, l["Menu:TestRoomReportTestBase"],"/TestRoomReport/Infos/TestRoomReportTestBase"));
         }
 
         // An empty group is left out, so users with none of these permissions see no module
@@ -54,9 +55,9 @@ public class TestRoomReportMenuContributor : IMenuContributor
 
         // The record page is also listed under Administration, guarded by the same permission as
         // its main menu entry.
-        if (await context.IsGrantedAsync("TestRoomReport.TestRoomReportRecord"))
+        if (await context.IsGrantedAsync(TestRoomReportPermissions.TestRoomReportRecord))
         {
-            context.Menu.GetAdministration().AddItem(new ApplicationMenuItem("TestRoomReport.TestRoomReportRecord", l["Menu:TestRoomReportRecord"],"/TestRoomReport/Records/TestRoomReportRecord"));
+            context.Menu.GetAdministration().AddItem(new ApplicationMenuItem(TestRoomReportMenus.TestRoomReportRecord, l["Menu:TestRoomReportRecord"],"/TestRoomReport/Records/TestRoomReportRecord"));
         }
     }
 }
